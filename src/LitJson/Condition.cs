@@ -1,0 +1,11 @@
+namespace LitJson
+{
+	enum Condition
+	{
+		InArray,
+		InObject,
+		NotAProperty,
+		Property,
+		Value
+	}
+}

@@ -1,0 +1,7 @@
+using LitJson;
+
+namespace LitJson
+{
+	internal delegate void ExporterFunc (object obj, JsonWriter writer);
+	public delegate void ExporterFunc <T> (T obj, JsonWriter writer);
+}
