@@ -815,3 +815,7 @@ public class s_t_xinqing
     public string icon;
     public int sx_per;
 }
+
+public class s_t_reward
+{
+}

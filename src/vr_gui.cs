@@ -89,7 +89,7 @@ public class vr_gui : MonoBehaviour, IMessage {
 			m3.time = 0.3f;
 			m3.m_type = "mm_xx";
 			if(t.action1 != string.Empty){
-				m3.m_string.Add(t.action2);
+				m3.m_string.Add(t.action1);
 			}else{
 				m3.m_string.Add("huan_yi");
 			}
