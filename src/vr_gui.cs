@@ -282,10 +282,10 @@ public class vr_gui : MonoBehaviour, IMessage {
 				fx_id.Add(id);
 			}
 		}
-		int cur_sz_id = sz_id[m_index];
-		int cur_fx_id = fx_id[m_index1];
 		sz_id.Sort (new System.Comparison<int> (comp));
 		fx_id.Sort (new System.Comparison<int> (comp));
+		int cur_sz_id = sz_id[m_index];
+		int cur_fx_id = fx_id[m_index1];
 		for (int i = 0; i < sz_id.Count; i++) {
 			int id = sz_id [i];
 			s_t_dress t = game_data._instance.get_t_dress(id);

@@ -383,10 +383,10 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 			}
 		}
 		
-		 int ff = ssz[m_index];
-			int tt = sfx[m_index1];
 			ssz.Sort(comp);
 			sfx.Sort(comp);
+		 int ff = ssz[m_index];
+			int tt = sfx[m_index1];
 			
 			for(int i=0;i<ssz.Count;i++)
 			{
