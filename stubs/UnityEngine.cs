@@ -45,7 +45,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)m_components[0]; } }
 		public bool activeSelf { get { return m_active; } }
-		public bool activeInHierarchy { get { return m_active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)
 		{
@@ -141,13 +140,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return m_children.Count; } }
-
-		public Transform GetChild(int index)
-		{
-			return m_children[index];
-		}
-
 		public Transform Find(string name)
 		{
 			foreach (Transform child in m_children)
@@ -169,8 +161,6 @@ namespace UnityEngine
 
 	public struct Vector2
 	{
-		public float x;
-		public float y;
 	}
 
 	public struct Vector3
