@@ -133,6 +133,7 @@ public class screen_tests
 		vr_gui_ex gui = (vr_gui_ex)s.m_gui;
 		GameObject body = gui.m_sz_view.transform.parent.gameObject;
 		GameObject hair = gui.m_fx_view.transform.parent.gameObject;
+		Assert.Equal(new bool[] { true, false, false }, children(gui.m_sz_view).Select(id => at(gui.m_sz_view, id + "/select").activeSelf));
 		said(s);
 		s.command("click 1001");
 		Assert.True(gui.m_select_diaolog_box.activeSelf);
