@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -226,15 +225,14 @@ namespace UnityEngine
 			if (files.Length == 0)
 				return null;
 			if (Path.GetExtension(files[0]) == ".txt")
-				return new TextAsset { name = Path.GetFileName(full), bytes = File.ReadAllBytes(files[0]) };
+				return new TextAsset { name = Path.GetFileName(full), text = File.ReadAllText(files[0]) };
 			return new AudioClip { name = Path.GetFileName(full) };
 		}
 	}
 
 	public class TextAsset : Object
 	{
-		public byte[] bytes;
-		public string text { get { return Encoding.UTF8.GetString(bytes); } }
+		public string text;
 	}
 
 	public class AudioClip : Object
