@@ -357,14 +357,11 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 	
 	void update_ui()
 	{
-		int cur_sz = 0;
-		int cur_fx = 0;
-		
 		sys._instance.remove_child(m_sz_view);
 		sys._instance.remove_child(m_fx_view);	
 		
-		List<int> ssz = new List<int>();
-		List<int> sfx = new List<int>();
+		List<int> sz_id = new List<int>();
+		List<int> fx_id = new List<int>();
 		
 		m_sz.Clear();
 		m_fx.Clear();
@@ -375,22 +372,22 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 			s_t_dress tmp = game_data._instance.get_t_dress(id);
 			if(tmp.type == 1)
 			{
-			    ssz.Add(id);
+			    sz_id.Add(id);
 			}
 			else
 			{
-				sfx.Add(id);
+				fx_id.Add(id);
 			}
 		}
 		
-			ssz.Sort(comp);
-			sfx.Sort(comp);
-		 int ff = ssz[m_index];
-			int tt = sfx[m_index1];
+			sz_id.Sort(comp);
+			fx_id.Sort(comp);
+		 int cur_sz_id = sz_id[m_index];
+			int cur_fx_id = fx_id[m_index1];
 			
-			for(int i=0;i<ssz.Count;i++)
+			for(int i=0;i<sz_id.Count;i++)
 			{
-				int id = ssz[i];
+				int id = sz_id[i];
 				s_t_dress tmp = game_data._instance.get_t_dress(id);
 			    GameObject obj = Instantiate(m_sz_sub)as GameObject;
 				obj.transform.parent = m_sz_view.transform ;
@@ -414,16 +411,15 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 						obj.transform.FindChild("lock").gameObject.SetActive(true);
 				}
 					
-				if(id == ff)
+				if(id == cur_sz_id)
 					m_index = i;
 				obj.name = tmp.id.ToString();
-	            cur_sz++;
 				m_sz.Add(obj);
 			}
 			
-			for(int i=0;i<sfx.Count;i++)
+			for(int i=0;i<fx_id.Count;i++)
 			{
-				int id = sfx[i];
+				int id = fx_id[i];
 				s_t_dress tmp = game_data._instance.get_t_dress(id);
 			    GameObject obj = Instantiate(m_fx_sub)as GameObject;
 				obj.transform.parent = m_fx_view.transform ;
@@ -446,11 +442,10 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 						obj.transform.FindChild("lock").gameObject.SetActive(true);
 				}
 					
-				if(id == tt)
+				if(id == cur_fx_id)
 					m_index1 = i;
 				obj.name = tmp.id.ToString();
 				m_fx.Add(obj);
-			    cur_fx++;
 			}
 			m_sz[m_index].transform.Find("select").gameObject.SetActive(true);
 			m_fx[m_index1].transform.Find("select").gameObject.SetActive(true);
@@ -576,44 +571,44 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 			return;
 		}
 		
-		int a = 0;
-		int b= 0;
+		int sz = 0;
+		int fx = 0;
 		bool h = false;
 		for(int i=0;i<m_sz.Count;i++)
 		{
 			if(m_sz[i].name == obj.transform.name)
 			{
-				a = i;
+				sz = i;
 				h = true;
 				break;
 			}
 		}
 		
 		if(!h)
-			a = m_index;
+			sz = m_index;
 		
 		h = false;
 		for(int i=0;i<m_fx.Count;i++)
 		{
 			if(m_fx[i].name == obj.transform.name)
 			{
-				b = i;
+				fx = i;
 				h = true;
 				break;
 			}
 		}
 		
 		if(!h)
-			b = m_index1;
+			fx = m_index1;
 		
 		m_sz[m_index].transform.Find("select").gameObject.SetActive(false);
-		m_sz[a].transform.Find("select").gameObject.SetActive(true);
+		m_sz[sz].transform.Find("select").gameObject.SetActive(true);
 		
 		m_fx[m_index1].transform.Find("select").gameObject.SetActive(false);
-		m_fx[b].transform.Find("select").gameObject.SetActive(true);
+		m_fx[fx].transform.Find("select").gameObject.SetActive(true);
 		
-		m_index = a;
-		m_index1 = b;
+		m_index = sz;
+		m_index1 = fx;
 				
 		dress();		
 	}
