@@ -18,8 +18,8 @@ public class vr_gui : MonoBehaviour, IMessage {
 	public GameObject m_vr_cam;
 	public GameObject m_cam;
 
-	int m_index;
-	int m_index1;
+	int m_sz_index;
+	int m_fx_index;
 	int id;
 
 	int m_body_type;
@@ -184,8 +184,8 @@ public class vr_gui : MonoBehaviour, IMessage {
 	}
 
 	public void OnEnable () {
-		m_index = 0;
-		m_index1 = 0;
+		m_sz_index = 0;
+		m_fx_index = 0;
 		id = 0;
 		update_ui ();
 		m_sz [0].transform.Find ("select").gameObject.SetActive (true);
@@ -284,8 +284,8 @@ public class vr_gui : MonoBehaviour, IMessage {
 		}
 		sz_id.Sort (new System.Comparison<int> (comp));
 		fx_id.Sort (new System.Comparison<int> (comp));
-		int cur_sz_id = sz_id[m_index];
-		int cur_fx_id = fx_id[m_index1];
+		int cur_sz_id = sz_id[m_sz_index];
+		int cur_fx_id = fx_id[m_fx_index];
 		for (int i = 0; i < sz_id.Count; i++) {
 			int id = sz_id [i];
 			s_t_dress t = game_data._instance.get_t_dress(id);
@@ -308,7 +308,7 @@ public class vr_gui : MonoBehaviour, IMessage {
 				}
 			}
 			if(id == cur_sz_id) {
-				m_index = i;
+				m_sz_index = i;
 			}
 			obj.name = t.id.ToString();
 			m_sz.Add(obj);
@@ -336,14 +336,14 @@ public class vr_gui : MonoBehaviour, IMessage {
 				}
 			}
 			if(id == cur_fx_id) {
-				m_index1 = i;
+				m_fx_index = i;
 			}
 			obj.name = t.id.ToString();
 			m_fx.Add(obj);
 			count_fx++;
 		}
-		m_sz [m_index].transform.Find ("select").gameObject.SetActive (true);
-		m_fx [m_index1].transform.Find ("select").gameObject.SetActive (true);
+		m_sz [m_sz_index].transform.Find ("select").gameObject.SetActive (true);
+		m_fx [m_fx_index].transform.Find ("select").gameObject.SetActive (true);
 		m_shizhuang.SetActive (true);
 	}
 	
@@ -404,7 +404,7 @@ public class vr_gui : MonoBehaviour, IMessage {
 			}
 		}
 		if (!b) {
-			sz = m_index;
+			sz = m_sz_index;
 		}
 		b = false;
 		for (int i = 0; i < m_fx.Count; i++) {
@@ -415,14 +415,14 @@ public class vr_gui : MonoBehaviour, IMessage {
 			}
 		}
 		if (!b) {
-			fx = m_index1;
+			fx = m_fx_index;
 		}
-		m_sz [m_index].transform.Find ("select").gameObject.SetActive (false);
+		m_sz [m_sz_index].transform.Find ("select").gameObject.SetActive (false);
 		m_sz [sz].transform.Find ("select").gameObject.SetActive (true);
-		m_fx [m_index1].transform.Find ("select").gameObject.SetActive (false);
+		m_fx [m_fx_index].transform.Find ("select").gameObject.SetActive (false);
 		m_fx [fx].transform.Find ("select").gameObject.SetActive (true);
-		m_index = sz;
-		m_index1 = fx;
+		m_sz_index = sz;
+		m_fx_index = fx;
 		s_t_dress t = game_data._instance.get_t_dress (id);
 		s_message m = new s_message ();
 		m.m_type = "dress_on";

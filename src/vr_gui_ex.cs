@@ -24,8 +24,8 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 	public GameObject m_main;
 	
 	
-	private int m_index;
-	private int m_index1;
+	private int m_sz_index;
+	private int m_fx_index;
 	
 	private int id;
 	
@@ -244,8 +244,8 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 		m_pos.Add(new Vector3(240,-180,0));
 		m_pos.Add(new Vector3(360,-180,0));
 		m_pos.Add(new Vector3(480,-180,0));
- 		m_index = 0;
-		m_index1 = 0;
+ 		m_sz_index = 0;
+		m_fx_index = 0;
 		id = 0;
 		update_ui();
 		m_sz[0].transform.Find("select").gameObject.SetActive(true);
@@ -382,8 +382,8 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 		
 			sz_id.Sort(comp);
 			fx_id.Sort(comp);
-		 int cur_sz_id = sz_id[m_index];
-			int cur_fx_id = fx_id[m_index1];
+		 int cur_sz_id = sz_id[m_sz_index];
+			int cur_fx_id = fx_id[m_fx_index];
 			
 			for(int i=0;i<sz_id.Count;i++)
 			{
@@ -412,7 +412,7 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 				}
 					
 				if(id == cur_sz_id)
-					m_index = i;
+					m_sz_index = i;
 				obj.name = tmp.id.ToString();
 				m_sz.Add(obj);
 			}
@@ -443,12 +443,12 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 				}
 					
 				if(id == cur_fx_id)
-					m_index1 = i;
+					m_fx_index = i;
 				obj.name = tmp.id.ToString();
 				m_fx.Add(obj);
 			}
-			m_sz[m_index].transform.Find("select").gameObject.SetActive(true);
-			m_fx[m_index1].transform.Find("select").gameObject.SetActive(true);
+			m_sz[m_sz_index].transform.Find("select").gameObject.SetActive(true);
+			m_fx[m_fx_index].transform.Find("select").gameObject.SetActive(true);
 	}
 	
 	public void click(GameObject obj)
@@ -585,7 +585,7 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 		}
 		
 		if(!h)
-			sz = m_index;
+			sz = m_sz_index;
 		
 		h = false;
 		for(int i=0;i<m_fx.Count;i++)
@@ -599,16 +599,16 @@ public class vr_gui_ex : MonoBehaviour,IMessage
 		}
 		
 		if(!h)
-			fx = m_index1;
+			fx = m_fx_index;
 		
-		m_sz[m_index].transform.Find("select").gameObject.SetActive(false);
+		m_sz[m_sz_index].transform.Find("select").gameObject.SetActive(false);
 		m_sz[sz].transform.Find("select").gameObject.SetActive(true);
 		
-		m_fx[m_index1].transform.Find("select").gameObject.SetActive(false);
+		m_fx[m_fx_index].transform.Find("select").gameObject.SetActive(false);
 		m_fx[fx].transform.Find("select").gameObject.SetActive(true);
 		
-		m_index = sz;
-		m_index1 = fx;
+		m_sz_index = sz;
+		m_fx_index = fx;
 				
 		dress();		
 	}
