@@ -282,8 +282,8 @@ public class vr_gui : MonoBehaviour, IMessage {
 				fx_id.Add(id);
 			}
 		}
-		sz_id.Sort (new System.Comparison<int> (comp));
-		fx_id.Sort (new System.Comparison<int> (comp));
+		sz_id.Sort (comp);
+		fx_id.Sort (comp);
 		int cur_sz_id = sz_id[m_sz_index];
 		int cur_fx_id = fx_id[m_fx_index];
 		for (int i = 0; i < sz_id.Count; i++) {
